@@ -320,7 +320,7 @@ public class MainMenuScript : MonoBehaviour
 				int laser = PlayerPrefs.GetInt(currentPlayerName + "_unlockedLaser", 0);
 				int shield = PlayerPrefs.GetInt(currentPlayerName + "_unlockedShield", 0);
 				string color = PlayerPrefs.GetString(currentPlayerName + "_CurrentColor", "Normal");
-				int score = PlayerPrefs.GetInt(currentPlayerName + "_Score", 0);
+				float score = PlayerPrefs.GetFloat(currentPlayerName + "_Score", 0);
 				
 				// Passing this lets DatabaseSaving report back through exists, connectionError and
 				// savingIfAccepted.

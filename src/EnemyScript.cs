@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// The dead zone on an enemy's top: a player entering it kills the enemy, bounces off and scores.
+/// </summary>
+public class EnemyScript : MonoBehaviour {
+	[HideInInspector]
+	public bool dead;
+	public GameObject enemy;
+	public int score = 20;
+
+	void OnTriggerEnter (Collider c) {
+		if (c.tag == "Player" && !dead) {
+			c.GetComponent<PlayerPhysicalMoving>().AddForce();
+			Kill(c.GetComponent<StatsScript>());
+		}
+	}
+
+	public void Kill (StatsScript killer) {
+		// Set before the destruction, because TaskPiece reads it in OnDestroy.
+		dead = true;
+		foreach (Awareness a in enemy.transform.GetComponentsInChildren<Awareness>()) {
+			a.Died();
+		}
+		killer.AddScore(score);
+		Destroy(enemy);
+	}
+}
