@@ -57,9 +57,9 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 			foreach (Invocation i in invokes.ToArray())
 			{
-				if (i.at > now + 1e-6 || !invokes.Contains(i) || !i.owner.gameObject.activeInHierarchy) continue;
+				if (i.at > now + 1e-6 || !invokes.Contains(i)) continue;
 				if (i.rate < 0) invokes.Remove(i); else i.at += i.rate;
-				Call(i.owner, i.method, null);
+				if (i.owner.gameObject.activeInHierarchy) Call(i.owner, i.method, null);
 			}
 			iTween.Tick();
 			GUI.BeginFrame();

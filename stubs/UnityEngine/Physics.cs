@@ -58,10 +58,10 @@ namespace UnityEngine
 		// The force falls off with distance from the centre, to nothing at the radius.
 		public void AddExplosionForce(float force, Vector3 position, float radius, float upwards, ForceMode mode)
 		{
+			// A body at the centre has no direction to be pushed in.
 			Vector3 d = transform.position - position;
-			if (d.magnitude > radius) return;
-			Vector3 dir = d.magnitude > 1e-4f ? d.normalized : Vector3.up;
-			AddForce(dir * (force * (1 - d.magnitude / radius)), mode);
+			if (d.magnitude > radius || d.magnitude < 1e-4f) return;
+			AddForce(d.normalized * (force * (1 - d.magnitude / radius)), mode);
 		}
 	}
 
