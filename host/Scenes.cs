@@ -9,7 +9,7 @@ public static class Scenes
 	static readonly (string name, int level, float x, float y, bool shop)[] planets =
 	{
 		("Pxipb Livytrap", 1, 0, 0, false), ("Oria", 2, 5, 0, false), ("Tessar", 3, 0, 6, true),
-		("Vel Maren", 4, 9, -2, false), ("Kyra", 22, -5, 2, false),
+		("Vel Maren", 4, 9, -2, false), ("Ossum", 5, 0, -12, false), ("Kyra", 22, -5, 2, false),
 	};
 	// Levels won by score (the goal texts give the score), and levels won by a task.
 	static readonly Dictionary<int, int> scoreGoals = new Dictionary<int, int> { { 2, 400 }, { 3, 500 }, { 4, 150 }, { 12, 150 }, { 15, 300 }, { 18, 270 } };

@@ -70,7 +70,7 @@ static string[] story_EN = new string[] {
     static string[] menus_CZ = new string[] 
     {
         "Uložit", "Napiš jméno", "Nastavení", "Zpět", "Změnit\nhráče", "Výukový level", "Ještě není připraveno!", "Hrát", "Pryč ze hry", "Vyber sebe:", 
-        "Pozastaveno", "Vrátit se do hlavního menu", "Vrátit se k výběru levelu", "Vrátit se do hry", "Hrát znovu", "Obchod", "Výukový level", "Příběh...", "Sebevražda", "Příběh", "Úkol", "Odletět sem", "Hrát", "Hrát", 
+        "Pozastaveno", "Vrátit se do hlavního menu", "Vrátit se k výběru levelu", "Vrátit se do hry", "Hrát znovu", "Obchod", "Výukový level", "Příběh...", "Sebevražda", "Příběh", "Úkol", "Odletět sem", "Hrát", 
         "Konec prvního dílu. Pokud chcete pokračovat, zakupte si druhý díl na Google Play! (Druhý díl bude připraven za několik týdnů)", 
         "Je to moc daleko!", "Jeste se vykonava predchozi rozkaz, vyckejte", "Hlasitost", "Použít nižší kvalitu", "Uložit postup pro 2. epizodu",
 
