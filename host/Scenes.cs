@@ -8,7 +8,7 @@ public static class Scenes
 	// The star map: planet, level, place, whether it has a store.
 	static readonly (string name, int level, float x, float y, bool shop)[] planets =
 	{
-		("Pxipb Livytrap", 1, 0, 0, false), ("Oria", 2, 5, 0, false), ("Tessar", 3, 0, 6, true),
+		("Pxipb Livytrap", 1, 0, 0, false), ("Oria", 2, 5, 0, false), ("Tessar", 3, 0, 5, true),
 		("Vel Maren", 4, 9, -2, false), ("Ossum", 5, 0, -12, false), ("Kyra", 22, -5, 2, false),
 	};
 	// Levels won by score (the goal texts give the score), and levels won by a task.

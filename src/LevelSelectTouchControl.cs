@@ -149,7 +149,7 @@ public class LevelSelectTouchControl:MonoBehaviour {
     }
   void  ApplyWindowsControl() {
     var position = Input.mousePosition;
-    if(ControlGUIAction(new Vector2(position.x, Screen.height - position.y))) {
+    if(ControlGUIAction(position)) {
       ReactOnInfo();
     }
     else {
