@@ -280,19 +280,18 @@ public static class Scenes
 		Box(Make("LaserBarrel", 39, 1), 1, 2, 1, true).AddComponent<LightTrigger>().laserTrig = true;
 
 		// The turret stands on a base above the path; the button on the path stops it.
-		Box(Make("TurretBase", 55, 3), 1, 1, 2);
-		GameObject turret = Box(Make("TurretBarell", 55, 4), 1, 1, 1);
+		Box(Make("TurretBase", 57, 3), 1, 1, 2);
+		GameObject turret = Box(Make("TurretBarell", 57, 4), 1, 1, 1);
 		turret.AddComponent<AudioSource>();
 		turret.AddComponent<Rigidbody>();
 		TurretShootingScript shooting = turret.AddComponent<TurretShootingScript>();
 		shooting.BulletPrefab = Prefab("Bullet");
 		shooting.InstantiatePosition = Make("Muzzle", -0.6f, 0, 0, turret).transform;
-		ColliderObjectsActivation near = Make("TurretActivator", 55, 1).AddComponent<ColliderObjectsActivation>();
+		ColliderObjectsActivation near = Make("TurretActivator", 57, 1).AddComponent<ColliderObjectsActivation>();
 		near.objectsToActivate = new[] { turret };
 		near.playerRef = player;
 		near.isTurret = true;
-		turret.SetActive(false);
-		GameObject button = Box(Make("TurretButton", 52, 0.1f), 1, 0.2f, 1, true);
+		GameObject button = Box(Make("TurretButton", 54, 0.1f), 1, 0.2f, 1, true);
 		TurretDeactivatorScript deactivator = button.AddComponent<TurretDeactivatorScript>();
 		deactivator.Button = button;
 		deactivator.Turret = turret;

@@ -1,0 +1,412 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+	static GameObject Player { get { return Play.Obj("Tester"); } }
+	static StatsScript Stats { get { return Player.GetComponent<StatsScript>(); } }
+
+	[Fact]
+	public void ThePlayerSpawnsInItsColourAndTheHigherScoreStays()
+	{
+		using (Play play = new Play())
+		{
+			play.ToMap();
+			PlayerPrefs.SetString("Tester_CurrentColor", "Red");
+			Application.LoadLevel("LVL_2");
+			play.Do("wait 0.1");
+			Assert.Equal(Play.At("SpawnPoint").x, Play.At("Tester").x);
+			Assert.Equal(Color.red, Play.Get<Renderer>("Top").material.color);
+			// The kept player meets the new scene's player: the higher score stays.
+			Stats.Score = 500;
+			GameObject kept = Player;
+			Application.LoadLevel("LVL_2");
+			play.Do("wait 0.1");
+			Assert.Single(GameObject.FindGameObjectsWithTag("Player"));
+			Assert.Same(kept, GameObject.FindGameObjectWithTag("Player"));
+		}
+	}
+
+	[Fact]
+	public void ArrowsRunJumpJumpsAndTheBodyTurns()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			play.Do("hold RightArrow 0.5");
+			Assert.Equal(2, Play.At("Tester").x, 0);
+			play.Do("hold LeftArrow 0.1");
+			Assert.Equal(180, Play.Obj("CyrcloidBody").transform.localRotation.eulerAngles.y, 1);
+			Assert.Equal("Run", Play.Get<Animation>("CyrcloidBody").playing);
+			play.Do("press Jump", "wait 0.5");
+			Assert.True(Play.At("Tester").y > 3.5f);
+			play.Do("wait 1");
+			Assert.Equal(1, Play.At("Tester").y, 1);
+			Assert.Equal("Stand", Play.Get<Animation>("CyrcloidBody").playing);
+		}
+	}
+
+	[Fact]
+	public void TheHudShowsLevelLivesScoreAndPercent()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Assert.StartsWith("label: 2\nlabel: 3\nlabel: 0/400\nlabel: 0%", Play.Screen);
+			play.Do("hold RightArrow 0.8");
+			Assert.StartsWith("label: 2\nlabel: 3\nlabel: 10/400\nlabel: 2%", Play.Screen);
+		}
+	}
+
+	[Fact]
+	public void CoinsAndDiamondsScoreUntilTheScoreGoalEndsTheLevel()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Play.Place("Tester", 4, 1);
+			play.Do("wait 0.1");
+			Assert.Equal(10, Stats.Score);
+			Play.Place("Tester", 7.5f, 1);
+			play.Do("wait 0.1");
+			Assert.Equal(210, Stats.Score);
+			Assert.Equal("", PlayerPrefs.GetString("Tester_PlanetsDone"));
+			Play.Place("Tester", 9.5f, 1);
+			play.Do("wait 0.1");
+			Assert.Equal(",Oria", PlayerPrefs.GetString("Tester_PlanetsDone"));
+			Assert.Equal(410, PlayerPrefs.GetFloat("Tester_Score"));
+		}
+	}
+
+	[Fact]
+	public void TheLastShipPartEndsAPieceLevelAndATankWidensTheRadar()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(1);
+			Play.Place("Tester", 14, 1);
+			play.Do("wait 0.1");
+			Assert.Equal("", PlayerPrefs.GetString("Tester_PlanetsDone"));
+			Play.Place("Tester", 16, 1);
+			play.Do("wait 0.1");
+			Assert.Equal(",Pxipb Livytrap", PlayerPrefs.GetString("Tester_PlanetsDone"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Tester_Pxipb Livytrap_tankCollected"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Tester_CollectedFuel"));
+			Assert.Equal(20, PlayerPrefs.GetFloat("Tester_RadarRange"));
+		}
+	}
+
+	[Fact]
+	public void AtTheEndTheShipDepartsAndTheMapOrTheEndingLoads()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(1);
+			Play.Get<LevelInfoContainerScript>("_LevelInfoContainer SP").TryToOpenWayOut(true);
+			play.Do("wait 1");
+			Assert.True(Play.Obj("Smoke").activeSelf);
+			Assert.Null(Play.Obj("Smoke").transform.parent);
+			Assert.True(Play.At("Ship").y > 1);
+			play.Do("wait 2.1");
+			Assert.Equal("LevelSelect", play.Do("scene"));
+			Assert.Empty(GameObject.FindGameObjectsWithTag("Player"));
+
+			Application.LoadLevel("LVL_21");
+			play.Do("wait 0.1");
+			Play.Get<LevelInfoContainerScript>("_LevelInfoContainer SP").TryToOpenWayOut(true);
+			play.Do("wait 3.1");
+			Assert.Equal("Ending", play.Do("scene"));
+		}
+	}
+
+	[Fact]
+	public void TaskPiecesCountUntilTheTaskIsDone()
+	{
+		using (Play play = new Play())
+		{
+			// Level 14: collect every coin and diamond.
+			play.ToLevel(14);
+			for (int x = 3; x < 10; x++)
+			{
+				Assert.Equal("LVL_14", play.Do("scene"));
+				Assert.Equal("", PlayerPrefs.GetString("Tester_PlanetsDone"));
+				Play.Place("Tester", x == 5 ? 10 : x, 1);
+				play.Do("wait 0.1");
+			}
+			Assert.Equal(",Planet 14", PlayerPrefs.GetString("Tester_PlanetsDone"));
+		}
+		using (Play play = new Play())
+		{
+			// Level 20: find the heart, which also gives a life.
+			play.ToLevel(20);
+			Play.Place("Tester", 12, 1);
+			play.Do("wait 0.1");
+			Assert.StartsWith("label: 20\nlabel: 4", Play.Screen);
+			Assert.Equal(",Planet 20", PlayerPrefs.GetString("Tester_PlanetsDone"));
+		}
+	}
+
+	[Fact]
+	public void WormsWalkAndAJumpOnOneKillsIt()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(11);
+			float start = Play.At("Worm").x;
+			play.Do("wait 1");
+			Assert.Equal(start + 1, Play.At("Worm").x, 1);
+			// It turns 1.5 units from where it began, at 21.5.
+			play.Do("wait 2");
+			Assert.Equal(21.5f - (3 - (21.5f - start)), Play.At("Worm").x, 1);
+			Play.Place("Tester", Play.At("Worm").x, 3);
+			play.Do("wait 0.5");
+			Assert.Equal(20, Stats.Score);
+			Assert.DoesNotContain(GameObject.all, g => g.name == "Worm");
+			Assert.True(Play.At("Tester").y > 2);
+		}
+	}
+
+	[Fact]
+	public void TheLaserEnemyAimsTurnsRedAndFires()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Play.Place("Tester", 43, 1);
+			play.Do("wait 0.5");
+			Assert.Contains(GameObject.all, g => g.name == "EnemyLaserAim(Clone)");
+			Assert.False(Stats.dead);
+			play.Do("wait 1.1");
+			Assert.Equal(Color.red, Play.Get<Renderer>("Gun").material.color);
+			Assert.True(Stats.dead);
+		}
+	}
+
+	[Fact]
+	public void DeathCostsALifeUnlessTheShieldSavesOnce()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			PlayerPrefs.SetInt("Tester_unlockedShield", 1);
+			Stats.Died();
+			Assert.False(Stats.dead);
+			play.Do("wait 1.6");
+			Play.Place("Tester", 30, 1);
+			Stats.Died();
+			Assert.Equal("PlayerDead", Play.Get<Animation>("Torus").playing);
+			play.Do("wait 3");
+			Assert.False(Stats.dead);
+			Assert.Equal(Play.At("SpawnPoint").x, Play.At("Tester").x);
+			Assert.StartsWith("label: 2\nlabel: 2", Play.Screen);
+			// The last life reloads the level with a new player.
+			Stats.Died();
+			play.Do("wait 3");
+			Stats.Died();
+			play.Do("wait 3");
+			Assert.Equal("LVL_2", play.Do("scene"));
+			Assert.StartsWith("label: 2\nlabel: 3", Play.Screen);
+		}
+	}
+
+	[Fact]
+	public void PauseStopsTheLevelAndOffersItsMenu()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			play.Do("press Pause");
+			Assert.Contains("window: Paused", Play.Screen);
+			Vector3 worm = Play.At("Worm"), brick = Play.At("MBrick");
+			play.Do("hold RightArrow 0.5");
+			Assert.Equal(worm, Play.At("Worm"));
+			Assert.Equal(brick, Play.At("MBrick"));
+			Assert.False(Play.Get<KillingCircleScript>("KillingCircle").enabled);
+			Assert.False(Play.Get<PlayerControl>("Tester").enabled);
+			play.Do("click NEXT TRACK");
+			Assert.Equal("Track 2", Play.Get<AudioSource>("JukeBox").clip.name);
+			play.Do("click PREVIOUS TRACK", "click PREVIOUS TRACK");
+			Assert.Equal("Track 3", Play.Get<AudioSource>("JukeBox").clip.name);
+			// The jump height slider counts on resume.
+			play.Do("slide 0 2", "click Return To Game");
+			Assert.DoesNotContain("Paused", Play.Screen);
+			Play.Place("Tester", 0, 1);
+			play.Do("wait 0.1", "press Jump", "wait 0.7");
+			Assert.True(Play.At("Tester").y > 8);
+			play.Do("wait 2", "press Pause", "click Suicide");
+			Assert.True(Stats.dead);
+			play.Do("wait 3", "press Pause", "click Return To Level Select");
+			Assert.Equal("LevelSelect", play.Do("scene"));
+			Assert.False(GameManagerOptions.paused);
+		}
+	}
+
+	[Fact]
+	public void TheBatteryDrainsInTheDarkAndTheTriggersChangeIt()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Play.Place("Tester", 34, 1);
+			play.Do("wait 1");
+			Assert.True(Play.Get<Renderer>("Constraint").enabled);
+			Assert.Contains("box: 99%", Play.Screen);
+			float scale = Play.Obj("Constraint").transform.localScale.x;
+			play.Do("wait 1");
+			Assert.True(Play.Obj("Constraint").transform.localScale.x < scale);
+			Play.Place("Tester", 37, 1);
+			play.Do("wait 0.1");
+			Assert.Contains("box: 0%", Play.Screen);
+			Play.Place("Tester", 39, 1);
+			play.Do("wait 0.1");
+			Assert.Equal(1, PlayerPrefs.GetInt("Tester_unlockedLaser"));
+		}
+	}
+
+	[Fact]
+	public void TheHandLightStopsThePlayerAndItsLaserKillsAWorm()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			PlayerPrefs.SetInt("Tester_unlockedLaser", 1);
+			Play.Get<EnemyMovingScript>("Worm").enabled = false;
+			float x = Play.At("Worm").x - 2.5f;
+			Play.Place("Tester", x, 1);
+			play.Do("wait 0.1", "press Space", "hold RightArrow 0.5");
+			Assert.True(Play.Get<Light>("HandLight").enabled);
+			Assert.Equal(x, Play.At("Tester").x, 1);
+			Assert.Equal(315, Play.Obj("HandLight").transform.rotation.eulerAngles.z, 0);
+			// Aimed 27 degrees down, at the worm.
+			play.Do("hold LeftArrow 0.2", "press Jump");
+			Assert.Equal(0, PlayerPrefs.GetInt("Tester_unlockedLaser"));
+			play.Do("wait 0.1");
+			Assert.DoesNotContain(GameObject.all, g => g.name == "Worm");
+			Assert.Equal(20, Stats.Score);
+			play.Do("press Space", "hold RightArrow 0.5");
+			Assert.Equal(x + 2, Play.At("Tester").x, 1);
+		}
+	}
+
+	[Fact]
+	public void TurretsFireUntilTheirButtonAndSleepFarAway()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Play.Place("Tester", 57, 1);
+			int bullets = GameObject.all.Count(g => g.name == "Bullet(Clone)");
+			float top = 0;
+			for (int i = 0; i < 100; i++)
+			{
+				play.Do("wait 0.02");
+				top = System.Math.Max(top, Play.At("TurretBarell").y);
+			}
+			// A shot a second, each kicking the barrel up.
+			Assert.Equal(bullets + 2, GameObject.all.Count(g => g.name == "Bullet(Clone)"));
+			Assert.True(top > 4.1f);
+			Play.Place("Tester", 54, 1);
+			play.Do("wait 3");
+			Assert.Equal(bullets + 2, GameObject.all.Count(g => g.name == "Bullet(Clone)"));
+			Assert.Equal(0.01f, Play.Obj("TurretButton").transform.localScale.y, 3);
+			Play.Obj("TurretBarell").transform.position = new Vector3(57, 9, 0);
+			Play.Place("Tester", 80, 1);
+			play.Do("wait 0.1");
+			Assert.False(Play.Obj("TurretBarell").activeSelf);
+			Play.Place("Tester", 57, 1);
+			play.Do("wait 5");
+			Assert.Equal(4, Play.At("TurretBarell").y, 1);
+		}
+	}
+
+	[Fact]
+	public void ForcingZonesPushAndTeleportsMoveThePlayer()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Play.Place("Tester", 23, 1);
+			play.Do("hold RightArrow 0.06");
+			Assert.True(Play.At("Tester").y > 1.01f);
+			Play.Place("Tester", 27, 1);
+			play.Do("wait 3.6");
+			Assert.Equal(new Vector3(31, 1, -0.25f), Play.At("Tester"));
+			Assert.True(Play.Obj("Bridge").activeSelf);
+		}
+	}
+
+	[Fact]
+	public void MovingThingsCarryKillAndStopOnPause()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Play.Place("Tester", 60, 4);
+			play.Do("wait 0.5");
+			Assert.Same(Play.Obj("PlatformParenter").transform, Player.transform.parent);
+			float carried = Play.At("Tester").x - Play.At("MBrick").x;
+			play.Do("wait 1");
+			Assert.Equal(carried, Play.At("Tester").x - Play.At("MBrick").x, 3);
+			Assert.True(Play.At("MBrick").x > 62);
+			Quaternion turned = Play.Obj("KillingCircle").transform.rotation;
+			play.Do("press Pause", "wait 1");
+			Assert.Equal(turned.eulerAngles.z, Play.Obj("KillingCircle").transform.rotation.eulerAngles.z, 0);
+			play.Do("press Pause");
+			Play.Place("Tester", 72, 1);
+			play.Do("wait 0.1");
+			Assert.True(Stats.dead);
+		}
+	}
+
+	[Fact]
+	public void TheDestructingTriggerDropsTheBricksOnce()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Play.Place("Tester", 78, 1);
+			play.Do("wait 1");
+			Assert.All(GameObject.FindGameObjectsWithTag("Bricks"), b => Assert.Equal(0.5f, b.transform.position.y, 1));
+			Assert.DoesNotContain(GameObject.all, g => g.name == "DestructingTrigger");
+		}
+	}
+
+	[Fact]
+	public void ObjectsSwitchOnNearThePlayerAndOffFarAway()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Assert.False(Play.Obj("Lamp").activeSelf);
+			// Seen 86 units away at the start, the lamp is checked again after 4 s.
+			Play.Place("Tester", 80, 1);
+			play.Do("wait 3.8");
+			Assert.False(Play.Obj("Lamp").activeSelf);
+			play.Do("wait 0.3");
+			Assert.True(Play.Obj("Lamp").activeSelf);
+			Play.Place("Tester", 10, 1);
+			play.Do("wait 0.1");
+			Assert.False(Play.Obj("Lamp").activeSelf);
+			Play.Place("Tester", 80, 1);
+			play.Do("wait 3.8");
+			Assert.False(Play.Obj("Lamp").activeSelf);
+		}
+	}
+
+	[Fact]
+	public void AHelpDieTriggerBecomesASolidBlock()
+	{
+		using (Play play = new Play())
+		{
+			play.ToLevel(2);
+			Play.Place("Tester", 89, 1);
+			play.Do("hold RightArrow 0.5");
+			Assert.False(Play.Get<Collider>("HelpDie").isTrigger);
+			Assert.True(Play.Get<Renderer>("HelpDie").enabled);
+			Assert.Equal(Vector3.one, Play.Obj("HelpDie").transform.localScale);
+			play.Do("hold LeftArrow 1");
+			Assert.True(Play.At("Tester").x > 90.5f);
+		}
+	}
+}
