@@ -10,9 +10,7 @@ public class MapTests
 	{
 		using (Play play = new Play())
 		{
-			play.Do("type 0 Tester", "click Start Game");
-			PlayerPrefs.SetString("Tester_PlanetsDone", ",Oria,Tessar");
-			play.Do("press Escape", "click Start Game", "wait 6");
+			play.ToMap("Tester", ",Oria,Tessar");
 			// Radar range 15: the camera shows 10 units, planets beyond 10 are hidden.
 			Assert.Equal(10, Play.Get<Camera>("Main Camera").orthographicSize, 1);
 			Assert.True(Play.Obj("Vel Maren").activeInHierarchy);
@@ -92,9 +90,7 @@ public class MapTests
 	{
 		using (Play play = new Play())
 		{
-			play.Do("type 0 Tester", "click Start Game");
-			PlayerPrefs.SetString("Tester_PlanetsDone", ",Pxipb Livytrap,Oria,Tessar");
-			play.Do("press Escape", "click Start Game", "wait 6");
+			play.ToMap("Tester", ",Pxipb Livytrap,Oria,Tessar");
 			play.Do("mouse " + Play.MouseOn("Oria") + " down", "click Fly there");
 			// A second command during the flight is refused.
 			play.Do("mouse " + Play.MouseOn("Pxipb Livytrap") + " down", "click Fly there");

@@ -33,10 +33,16 @@ public class Play : IDisposable
 	public static Vector3 At(string name) { return Obj(name).transform.position; }
 	public static void Place(string name, float x, float y) { Obj(name).transform.position = new Vector3(x, y, -0.25f); }
 
-	// A new profile, on the star map with the camera zoomed in.
-	public void ToMap(string player = "Tester")
+	// A new profile, with these planets done, on the star map with the camera zoomed in.
+	public void ToMap(string player = "Tester", string planetsDone = null)
 	{
-		Do("type 0 " + player, "click Start Game", "wait 6");
+		Do("type 0 " + player, "click Start Game");
+		if (planetsDone != null)
+		{
+			PlayerPrefs.SetString(player + "_PlanetsDone", planetsDone);
+			Do("press Escape", "click Start Game");
+		}
+		Do("wait 6");
 	}
 
 	// A level, loaded as the star map's Play loads it.

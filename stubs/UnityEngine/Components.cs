@@ -39,7 +39,6 @@ namespace UnityEngine
 		public Color color = Color.white;
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; }
-		public Vector2 GetTextureOffset(string property) { Vector2 v; offsets.TryGetValue(property, out v); return v; }
 		internal Material Clone() { Material m = (Material)MemberwiseClone(); m.offsets = new Dictionary<string, Vector2>(offsets); return m; }
 	}
 

@@ -224,7 +224,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get { return 0.02f; } }
 		public static float fixedDeltaTime { get { return 0.02f; } }
-		public static float time { get { return (float)Engine.now; } }
 	}
 
 	public static class Screen

@@ -48,11 +48,10 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool useGravity = true;
-		public float mass = 1;
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
-			velocity += mode == ForceMode.Impulse ? force / mass : force * Time.fixedDeltaTime / mass;
+			velocity += mode == ForceMode.Impulse ? force : force * Time.fixedDeltaTime;
 		}
 
 		// The force falls off with distance from the centre, to nothing at the radius.
@@ -174,7 +173,6 @@ namespace UnityEngine
 		{
 			return Live().Select(c => new RaycastHit { collider = c, distance = Hit(ray, c) })
 				.Where(h => h.distance >= 0 && h.distance <= distance)
-				.Select(h => { h.point = ray.origin + ray.direction * h.distance; return h; })
 				.OrderBy(h => h.distance).ToArray();
 		}
 

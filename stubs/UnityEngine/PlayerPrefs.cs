@@ -37,7 +37,7 @@ namespace UnityEngine
 			return keys.TryGetValue(key, out v) && v.Key == type ? v.Value : null;
 		}
 
-		public static void Save()
+		static void Save()
 		{
 			if (path != null) File.WriteAllLines(path, keys.Select(k => k.Value.Key + "\t" + k.Key + "\t" + k.Value.Value));
 		}

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine: the transform hierarchy with world and local position, rotation and scale.
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
@@ -37,7 +36,6 @@ namespace UnityEngine
 		public Transform root { get { return _parent == null ? this : _parent.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 		// Finds a child by name, active or not.
 		public Transform FindChild(string name) { return children.FirstOrDefault(c => c.name == name && !c.destroyed); }
 		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
