@@ -94,6 +94,18 @@ public class LevelTests
 			Assert.Equal(1, PlayerPrefs.GetInt("Tester_Pxipb Livytrap_tankCollected"));
 			Assert.Equal(1, PlayerPrefs.GetInt("Tester_CollectedFuel"));
 			Assert.Equal(20, PlayerPrefs.GetFloat("Tester_RadarRange"));
+			play.Do("wait 3.2");
+			Assert.Equal(20, Play.Obj("Radar").transform.localScale.x);
+			// A planet's tank counts once.
+			Application.LoadLevel("LVL_1");
+			play.Do("wait 0.1");
+			Play.Place("Tester", 14, 1);
+			play.Do("wait 0.1");
+			Play.Place("Tester", 16, 1);
+			play.Do("wait 3.2");
+			Assert.Equal("LevelSelect", play.Do("scene"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Tester_CollectedFuel"));
+			Assert.Equal(20, PlayerPrefs.GetFloat("Tester_RadarRange"));
 		}
 	}
 
