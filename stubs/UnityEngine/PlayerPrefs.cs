@@ -25,9 +25,12 @@ namespace UnityEngine
 			}
 		}
 
+		// The file is written when a key changes.
 		static void Set(string key, char type, string value)
 		{
-			keys[key] = new KeyValuePair<char, string>(type, value);
+			KeyValuePair<char, string> v = new KeyValuePair<char, string>(type, value), old;
+			if (keys.TryGetValue(key, out old) && old.Equals(v)) return;
+			keys[key] = v;
 			Save();
 		}
 
