@@ -59,7 +59,7 @@ public static class Scenes
 
 	static void Menu()
 	{
-		GameObject jukeBox = JukeBox();
+		// The menu loads the saved volume in its Start, before the jukebox's Start takes it.
 		GameObject menu = Make("MainMenu");
 		menu.AddComponent<AudioSource>();
 		menu.AddComponent<DatabaseSaving>();
@@ -67,7 +67,7 @@ public static class Scenes
 		m.selectionMenuSkin = new GUISkin();
 		m.mainMenuSkin = new GUISkin();
 		m.changlePlayerSkin = new GUISkin();
-		m.jukeBox = jukeBox;
+		m.jukeBox = JukeBox();
 		Make("MenuShip", -10, 2).AddComponent<MenuFlyingShip>();
 		GameObject texts = Make("Texts");
 		texts.AddComponent<Animation>().Play("TextsAnim");

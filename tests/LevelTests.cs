@@ -240,7 +240,8 @@ public class LevelTests
 			Assert.Equal("Track 2", Play.Get<AudioSource>("JukeBox").clip.name);
 			play.Do("click PREVIOUS TRACK", "click PREVIOUS TRACK");
 			Assert.Equal("Track 3", Play.Get<AudioSource>("JukeBox").clip.name);
-			// The jump height slider counts on resume.
+			// The jump height slider, up to the bought height, counts on resume.
+			PlayerPrefs.SetFloat("Tester_JumpHeight", 2);
 			play.Do("slide 0 2", "click Return To Game");
 			Assert.DoesNotContain("Paused", Play.Screen);
 			Play.Place("Tester", 0, 1);

@@ -38,10 +38,9 @@ public class MenuTests
 	{
 		using (Play play = new Play())
 		{
-			play.Do("type 0 Al", "click Start Game", "press Escape", "type 0 Alice", "click Start Game", "press Escape");
+			foreach (string name in new[] { "Al", "Alice", "Bob" }) play.Do("type 0 " + name, "click Start Game", "press Escape");
 			play.Do("click Change Player");
-			Assert.Contains("button: Al\n", Play.Screen);
-			Assert.Contains("button: Alice", Play.Screen);
+			Assert.Contains("button: Al\nbutton: -\nbutton: Alice\nbutton: - #2\nbutton: Bob\nbutton: - #3", Play.Screen);
 			play.Do("click Al");
 			Assert.Contains("field 0: Al\n", Play.Screen);
 			// The first "-" removes "Al" with all its keys, and leaves "Alice" alone.
@@ -53,6 +52,10 @@ public class MenuTests
 			Assert.False(PlayerPrefs.HasKey("Al_Score"));
 			Assert.False(PlayerPrefs.HasKey("Al_Oria_tankCollected"));
 			Assert.True(PlayerPrefs.HasKey("Alice_Score"));
+			// A later "-" removes its own profile.
+			play.Do("click - #2");
+			Assert.Contains("button: Alice\nbutton: -\nbutton: Back", Play.Screen);
+			Assert.False(PlayerPrefs.HasKey("Bob_Score"));
 		}
 	}
 
@@ -61,8 +64,10 @@ public class MenuTests
 	{
 		using (Play play = new Play())
 		{
-			play.Do("click Options", "click CZ", "slide 0 0.4");
-			// The music follows the slider at once; the volume is saved on Back.
+			play.Do("click Options", "click CZ", "slide 0 5");
+			// The slider keeps within its range; the music follows it at once; the volume is saved on Back.
+			Assert.Equal(1f, Play.Get<AudioSource>("JukeBox").volume);
+			play.Do("slide 0 0.4");
 			Assert.Equal(0.4f, Play.Get<AudioSource>("JukeBox").volume);
 			Assert.False(PlayerPrefs.HasKey("Volume"));
 			play.Do("slide 1 1", "click Back");
@@ -72,6 +77,9 @@ public class MenuTests
 			Assert.True(GameOptions.lower);
 			play.Do("click Nastavení", "click EN", "click Zpět");
 			Assert.Contains("button: Start Game", Play.Screen);
+			// At the next start the music plays at the saved volume.
+			play.Restart();
+			Assert.Equal(0.4f, Play.Get<AudioSource>("JukeBox").volume);
 		}
 	}
 

@@ -11,13 +11,20 @@ using Xunit;
 public class Play : IDisposable
 {
 	readonly string prefs = Path.GetTempFileName();
-	public readonly Host Host;
+	public Host Host;
 
 	public Play(bool android = false)
 	{
 		GameManagerOptions.paused = false;
 		GameOptions.lower = false;
 		Host = new Host(prefs, android);
+	}
+
+	// The program started again on the same prefs file.
+	public void Restart()
+	{
+		GameOptions.volume = 1;
+		Host = new Host(prefs);
 	}
 
 	public string Do(params string[] commands)

@@ -42,6 +42,7 @@ namespace UnityEngine
 		static int number;
 		static string click;
 		static Dictionary<int, string> values = new Dictionary<int, string>();
+		static Dictionary<string, int> texts = new Dictionary<string, int>();
 
 		// The last frame's screen, a line a control.
 		public static string Screen { get; private set; }
@@ -52,7 +53,7 @@ namespace UnityEngine
 		public static void Click(string text) { click = text; Clicked = false; }
 		public static void SetValue(int n, string value) { values[n] = value; }
 
-		internal static void BeginFrame() { lines.Clear(); windows.Clear(); number = 0; }
+		internal static void BeginFrame() { lines.Clear(); windows.Clear(); texts.Clear(); number = 0; }
 
 		// Window functions run after the OnGUI pass; of two windows with one id only the later one.
 		internal static void EndFrame()
@@ -65,10 +66,14 @@ namespace UnityEngine
 
 		static string Flat(string s) { return s.Replace("\n", " "); }
 		internal static void Add(string line) { lines.Add(line); }
+		// A text drawn again in the frame is shown, and clicked, with its count: "-", "- #2", "- #3".
 		internal static bool Press(string kind, string text)
 		{
-			if (kind != null) lines.Add(kind + ": " + Flat(text));
-			if (click == null || Flat(text) != click) return false;
+			int count;
+			texts[Flat(text)] = count = texts.TryGetValue(Flat(text), out count) ? count + 1 : 1;
+			string shown = Flat(text) + (count > 1 ? " #" + count : "");
+			if (kind != null) lines.Add(kind + ": " + shown);
+			if (click == null || shown != click) return false;
 			click = null;
 			return true;
 		}
@@ -83,7 +88,8 @@ namespace UnityEngine
 		{
 			int n;
 			string v = Value("slider", value.ToString("0.###", CultureInfo.InvariantCulture) + " (" + a.ToString("0.###", CultureInfo.InvariantCulture) + " to " + b.ToString("0.###", CultureInfo.InvariantCulture) + ")", out n);
-			return v == null ? value : float.Parse(v, CultureInfo.InvariantCulture);
+			// As in Unity, a slider keeps its value within its range.
+			return v == null ? value : Math.Clamp(float.Parse(v, CultureInfo.InvariantCulture), Math.Min(a, b), Math.Max(a, b));
 		}
 		internal static string Field(string text, string shown)
 		{
