@@ -5,12 +5,17 @@ using UnityEngine;
 // values that the scripts look up. Blank skins, clips and textures stand in for the art.
 public static class Scenes
 {
-	// The star map: planet, level, place, whether it has a store.
-	static readonly (string name, int level, float x, float y, bool shop)[] planets =
+	// The star map: planet, level, place, whether it has a store. Each level's planet is within the
+	// default reach (radar range 15 / 2 + 0.1) of the planet of the level before.
+	static readonly List<(string name, int level, float x, float y, bool shop)> planets = new List<(string, int, float, float, bool)>
 	{
-		("Pxipb Livytrap", 1, 0, 0, false), ("Oria", 2, 5, 0, false), ("Tessar", 3, 0, 5, true),
-		("Vel Maren", 4, 9, -2, false), ("Ossum", 5, 0, -12, false), ("Kyra", 22, -5, 2, false),
+		("Pxipb Livytrap", 1, 0, 0, false), ("Oria", 2, 5, 0, false), ("Tessar", 3, 6, 4, true),
+		("Vel Maren", 4, 9, -2, false), ("Ossum", 5, 10, -8, false), ("Kyra", 22, -5, 2, false),
 	};
+	static Scenes()
+	{
+		for (int n = 6; n <= 21; n++) planets.Add(("Planet " + n, n, 10, -8 - 6 * (n - 5), false));
+	}
 	// Levels won by score (the goal texts give the score), and levels won by a task.
 	static readonly Dictionary<int, int> scoreGoals = new Dictionary<int, int> { { 2, 400 }, { 3, 500 }, { 4, 150 }, { 12, 150 }, { 15, 300 }, { 18, 270 } };
 	static readonly Dictionary<int, TaskType> tasks = new Dictionary<int, TaskType>

@@ -191,7 +191,7 @@ public class LevelSelectTouchControl:MonoBehaviour {
             }
           }
         }
-        if(android) {
+        if(android&&justTouchedHere.levelIndex<=21) {
           if(justTouchedHere.CheckDistance()) {
             justTouchedHereStory.ShowStory(this);
             message = Texts.Menu(25);

@@ -17,10 +17,9 @@ public class MapPortScript:MonoBehaviour {
     }
     }
   public void  TeleportMe() {
-    var chosenPlanet = GameObject.Find(info.currentPlanet);
-    // Only ports within radarRange of the current planet respond. lockMoving blocks a second
-    // flight, and this class never clears it.
-    if(Vector3.Distance(transform.position, chosenPlanet.transform.position) < info.radarRange) {
+    // Only ports within radarRange of the ship respond; after a jump the current planet may be
+    // hidden. lockMoving blocks a second flight until the jump is done.
+    if(Vector3.Distance(transform.position, PlayerMiniature.transform.position) < info.radarRange) {
       if(!info.lockMoving) {
         info.lockMoving = true;
         StartCoroutine(FlightThere());
@@ -39,6 +38,7 @@ public class MapPortScript:MonoBehaviour {
     // always kept.
     yield return new WaitForSeconds(timeToFlight + 0.5f);
     Teleport();
+    info.lockMoving = false;
   }
   void  Teleport() {
     PlayerMiniature.transform.position = new Vector3(targetPort.transform.position.x, targetPort.transform.position.y, PlayerMiniature.transform.position.z);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -71,17 +72,40 @@ public class MapTests
 	}
 
 	[Fact]
-	public void PlayFliesThereAndLoadsTheLevel()
+	public void APlanetGrowsUnderTheMouse()
 	{
 		using (Play play = new Play())
 		{
 			play.ToMap();
-			play.Do("mouse " + Play.MouseOn("Oria") + " down", "click Play", "wait 1");
-			Assert.Equal(2.5f, Play.At("PlayerMiniature").x, 1);
-			Assert.Equal("Oria", PlayerPrefs.GetString("Tester_CurrentPlanet"));
-			play.Do("wait 1");
-			Assert.Equal("LVL_2", play.Do("scene"));
-			Assert.Equal("Oria", Play.Get<LevelInfoContainerScript>("_LevelInfoContainer SP").planetName);
+			play.Do("mouse " + Play.MouseOn("Oria"), "wait 1.1");
+			Assert.Equal(1.25f, Play.Obj("Oria").transform.localScale.x, 2);
+			play.Do("mouse 640 700", "wait 1.1");
+			Assert.Equal(1, Play.Obj("Oria").transform.localScale.x, 2);
+		}
+	}
+
+	[Fact]
+	public void PlayFliesThereAndLoadsTheLevelOneAfterAnotherToTheEnding()
+	{
+		using (Play play = new Play())
+		{
+			play.ToMap();
+			// Each level's planet is within reach of the one before, with the starting radar range.
+			for (int n = 1; n <= 21; n++)
+			{
+				string planet = GameObject.all.Select(g => g.GetComponent<PlanetScript>()).First(p => p != null && p.levelIndex == n).planetName;
+				Vector3 from = Play.At("PlayerMiniature"), to = Play.At(planet);
+				play.Do("mouse " + Play.MouseOn(planet) + " down", "click Play", "wait 1");
+				Assert.InRange(Vector3.Distance((from + to) / 2, Play.At("PlayerMiniature")), 0, 0.3f);
+				Assert.Equal(planet, PlayerPrefs.GetString("Tester_CurrentPlanet"));
+				play.Do("wait 1");
+				Assert.Equal("LVL_" + n, play.Do("scene"));
+				Assert.Equal(planet, Play.Get<LevelInfoContainerScript>("_LevelInfoContainer SP").planetName);
+				// The level is won; the map settles (its planets hide at 0.5 s) before the next click.
+				Play.Get<LevelInfoContainerScript>("_LevelInfoContainer SP").TryToOpenWayOut(true);
+				play.Do("wait 4");
+			}
+			Assert.Equal("Ending", play.Do("scene"));
 		}
 	}
 
@@ -112,6 +136,9 @@ public class MapTests
 			play.ToMap();
 			play.Do("mouse " + Play.MouseOn("MapPortWest"), "wait 3.6");
 			Assert.Equal(30, Play.At("PlayerMiniature").x, 1);
+			// The twin port takes the ship back.
+			play.Do("mouse " + Play.MouseOn("MapPortEast"), "mouse 640 700", "wait 3.6");
+			Assert.Equal(new Vector3(-4, -4, 0), Play.At("PlayerMiniature"));
 		}
 	}
 
@@ -134,7 +161,10 @@ public class MapTests
 			play.ToMap();
 			play.Do("touch " + Play.MouseOn("Oria"));
 			Assert.Contains("label: Oria", Play.Screen);
-			play.Do("click Back", "touch 1200 650 2");
+			play.Do("click Back", "touch " + Play.MouseOn("Kyra"));
+			Assert.Contains("label: First episode has its end here.", Play.Screen);
+			Assert.DoesNotContain("Objective", Play.Screen);
+			play.Do("click OK", "touch 1200 650 2");
 			Assert.True(Play.Obj("Ossum").activeInHierarchy);
 		}
 	}

@@ -31,7 +31,7 @@ namespace UnityEngine
 			GameObject.all.Clear(); coroutines.Clear(); invokes.Clear(); toDestroy.Clear(); Errors.Clear();
 			now = 0; levelToLoad = null; running = false; QuitRequested = false;
 			Application.levels = new List<string> { "Menu" };
-			Input.Reset(); GUI.Reset(); iTween.tweens.Clear(); Physics.touching.Clear();
+			Input.Reset(); GUI.Reset(); iTween.tweens.Clear(); Physics.touching.Clear(); Physics.hovered = null;
 		}
 
 		internal static void LoadLevelRequest(string name) { levelToLoad = name; }
@@ -51,6 +51,7 @@ namespace UnityEngine
 				if (b.awoken && !b.started && Usable(b)) { b.started = true; Run(b, "Start"); }
 			foreach (MonoBehaviour b in Live()) if (Usable(b)) Call(b, "FixedUpdate", null);
 			Physics.Step();
+			Physics.Hover();
 			foreach (MonoBehaviour b in Live()) if (Usable(b) && b.started) Call(b, "Update", null);
 			foreach (Coroutine c in coroutines.ToArray())
 				if (!c.done && c.wakeAt <= now + 1e-6) Advance(c);

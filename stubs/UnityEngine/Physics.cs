@@ -176,6 +176,19 @@ namespace UnityEngine
 				.OrderBy(h => h.distance).ToArray();
 		}
 
+		// OnMouseEnter and OnMouseExit for the collider that the scene's camera shows under the mouse.
+		internal static Collider hovered;
+		internal static void Hover()
+		{
+			Camera cam = GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+			RaycastHit hit;
+			Collider under = cam != null && Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, float.PositiveInfinity) ? hit.collider : null;
+			if (under == hovered) return;
+			if (hovered != null && hovered.Live) Engine.Send(hovered.gameObject, "OnMouseExit", null);
+			if (under != null) Engine.Send(under.gameObject, "OnMouseEnter", null);
+			hovered = under;
+		}
+
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
 		{
 			RaycastHit[] hits = RaycastAll(ray, distance);
