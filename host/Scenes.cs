@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -243,7 +244,6 @@ public static class Scenes
 		TaskType task;
 		bool hasTask = tasks.TryGetValue(n, out task);
 		LevelInfoContainerScript info = Info(n, planet, scoreGoals.TryGetValue(n, out score) ? score : 560);
-		info.shipParts = 2;
 		GameObject player = Player(false);
 		player.GetComponent<PlayerGoalScript>().goalType = scoreGoals.ContainsKey(n) ? GoalType.Score : GoalType.Piece;
 		Ground(110);
@@ -251,10 +251,13 @@ public static class Scenes
 		List<GameObject> coins = new List<GameObject> { Coin(3, 10), Coin(4, 10) };
 		for (int i = 0; i < 5; i++) coins.Add(Coin(6 + i, 100));
 		GameObject heart = Heart(12);
-		GameObject[] parts = { Part("ShipPart", 14, false, false), Part("FuelTank", 16, true, false) };
+		// Ship parts end a level won by pieces. A task level has none, but level 21's four components.
+		GameObject[] parts = !hasTask ? new[] { Part("ShipPart", 14, false, false), Part("FuelTank", 16, true, false) }
+			: task == TaskType.CollectNoCoin ? new[] { 14f, 16, 50, 68 }.Select(x => Part("Component", x, false, false)).ToArray() : new GameObject[0];
+		info.shipParts = parts.Length;
 		GameObject enemies = Make("Enemies");
-		GameObject[] foes = { Enemy<EnemyMovingScript>("Worm", 20, enemies), Enemy<EvilCyrcloidMovingScript>("EvilCyrcloid", 46, enemies) };
-		GameObject gun = Make("Gun", 0, 1, 0, foes[1], "Enemy");
+		GameObject worm = Enemy<EnemyMovingScript>("Worm", 20, enemies), evil = Enemy<EvilCyrcloidMovingScript>("EvilCyrcloid", 46, enemies);
+		GameObject gun = Make("Gun", 0, 1, 0, evil, "Enemy");
 		gun.AddComponent<Renderer>();
 		gun.AddComponent<AudioSource>();
 		Awareness aware = gun.AddComponent<Awareness>();
@@ -264,7 +267,15 @@ public static class Scenes
 		{
 			TaskManagerScript manager = Make("TaskManager").AddComponent<TaskManagerScript>();
 			manager.taskType = task;
-			GameObject[] pieces = task == TaskType.Kill ? foes : task == TaskType.Collect ? coins.ToArray() : task == TaskType.Find ? new[] { heart } : parts;
+			// As many pieces as the goal text names: level 8 the enemy Cyrcloid, 11 five worms, 14 four
+			// power plates, 16 four enemies, 17 five diamonds, 20 the heart, 21 four components.
+			float[] more = { 14, 50, 68, 102 };
+			GameObject[] pieces = n == 8 ? new[] { evil }
+				: n == 11 ? more.Select(x => Enemy<EnemyMovingScript>("Worm", x, enemies)).Prepend(worm).ToArray()
+				: n == 16 ? more.Take(2).Select(x => Enemy<EnemyMovingScript>("Worm", x, enemies)).Concat(new[] { worm, evil }).ToArray()
+				: n == 14 ? more.Select(x => { GameObject plate = Coin(x, 10); plate.name = "PowerPlate"; return plate; }).ToArray()
+				: n == 17 ? coins.GetRange(2, 5).ToArray()
+				: task == TaskType.Find ? new[] { heart } : parts;
 			foreach (GameObject piece in pieces) piece.AddComponent<TaskPiece>().taskManager = manager;
 			manager.piecesToComplete = pieces.Length;
 		}
@@ -282,6 +293,7 @@ public static class Scenes
 		teleport.AddComponent<TeleportAddonScript>().objectsToActivate = new[] { bridge };
 		Box(Make("DarkZone", 34, 2), 1, 4, 1, true).AddComponent<DarkTrigger>();
 		Box(Make("LightTrap", 37, 1), 1, 2, 1, true).AddComponent<LightTrigger>();
+		Box(Make("EnergyStation", 38, 1), 1, 2, 1, true).AddComponent<EnergyStationScript>();
 		Box(Make("LaserBarrel", 39, 1), 1, 2, 1, true).AddComponent<LightTrigger>().laserTrig = true;
 
 		// The turret stands on a base above the path; the button on the path stops it.
@@ -290,8 +302,11 @@ public static class Scenes
 		turret.AddComponent<AudioSource>();
 		turret.AddComponent<Rigidbody>();
 		TurretShootingScript shooting = turret.AddComponent<TurretShootingScript>();
-		shooting.BulletPrefab = Prefab("Bullet");
-		shooting.InstantiatePosition = Make("Muzzle", -0.6f, 0, 0, turret).transform;
+		// The shot drops from the muzzle, beside the base, onto the path.
+		shooting.BulletPrefab = Box(Prefab("Bullet"), 0.2f, 0.2f, 0.2f, true);
+		shooting.BulletPrefab.AddComponent<Rigidbody>();
+		shooting.BulletPrefab.AddComponent<BulletScript>();
+		shooting.InstantiatePosition = Make("Muzzle", -0.8f, 0, 0, turret).transform;
 		ColliderObjectsActivation near = Make("TurretActivator", 57, 1).AddComponent<ColliderObjectsActivation>();
 		near.objectsToActivate = new[] { turret };
 		near.playerRef = player;
@@ -307,7 +322,7 @@ public static class Scenes
 		bms.p2 = Make("BrickEnd", 66, 2.5f).transform;
 		brick.AddComponent<MovingPauserScript>();
 		Box(Make("PlatformParenter", 0, 1.5f, 0, brick), 1, 2, 1, true).AddComponent<MovingPlatformParenterScript>();
-		GameObject circle = Box(Make("KillingCircle", 72, 1, 0, tag: "Moving"), 1.5f, 1.5f, 1, true);
+		GameObject circle = Box(Make("KillingCircle", 72, 1, 0, tag: "Moving"), 1, 1, 1, true);
 		circle.AddComponent<KillingCircleScript>();
 		circle.AddComponent<MovingPauserScript>();
 
@@ -344,9 +359,6 @@ public static class Scenes
 		Info(0, "LearningLevel", 100);
 		GameObject player = Player(true);
 		player.GetComponent<PlayerGoalScript>().goalType = GoalType.Piece;
-		// The tutorial's pause menu is the older one, LampTestScript; the camera's menu is off.
-		player.transform.FindChild("PlayerCamera").GetComponent<PlayerCameraScript>().enabled = false;
-		Make("Lamp", 0, 1, -2, player).AddComponent<LampTestScript>().pauseMenuSkin = new GUISkin();
 		Ground(75);
 		// One help trigger for each help text, 4 units apart.
 		for (int i = 0; i < 14; i++)
@@ -355,6 +367,9 @@ public static class Scenes
 			help.i = i;
 			help.goalSkin = new GUISkin();
 		}
+		// The tunnel that builds the battery in (help 9) and an energy station (help 10).
+		Box(Make("DarkZone", 39, 2), 1, 4, 1, true).AddComponent<DarkTrigger>();
+		Box(Make("EnergyStation", 43, 1), 1, 2, 1, true).AddComponent<EnergyStationScript>();
 		Coin(13, 10);
 		Heart(17);
 		Part("ShipPart", 29, false, true);

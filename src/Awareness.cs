@@ -82,8 +82,10 @@ public class Awareness : MonoBehaviour {
 		
 		Debug.DrawRay (forward.origin, forward.direction*20f);
 		foreach (RaycastHit hit in hits) {
+			// The player has two colliders; one shot costs one life.
 			if (hit.collider.tag == "Player") {
 				hit.collider.gameObject.GetComponent<StatsScript>().Died();
+				break;
 			}
 		}
 		StartCoroutine(ReturnToMove());

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The dead zone on an enemy's top: a player entering it kills the enemy, bounces off and scores.
+/// The dead zone on an enemy's top: a player coming down onto it kills the enemy, bounces off and
+/// scores. A player that the enemy walks into from the side, feet below the middle of its body, does not.
 /// </summary>
 public class EnemyScript : MonoBehaviour {
 	[HideInInspector]
@@ -10,7 +11,7 @@ public class EnemyScript : MonoBehaviour {
 	public int score = 20;
 
 	void OnTriggerEnter (Collider c) {
-		if (c.tag == "Player" && !dead) {
+		if (c.tag == "Player" && !dead && c.bounds.min.y > transform.parent.position.y) {
 			c.GetComponent<PlayerPhysicalMoving>().AddForce();
 			Kill(c.GetComponent<StatsScript>());
 		}

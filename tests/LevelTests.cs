@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -133,29 +134,33 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void TaskPiecesCountUntilTheTaskIsDone()
+	public void TaskLevelsAreWonByAsManyPiecesAsTheirGoalNames()
 	{
 		using (Play play = new Play())
 		{
-			// Level 14: collect every coin and diamond.
-			play.ToLevel(14);
-			for (int x = 3; x < 10; x++)
+			play.ToMap();
+			// Level: the goal text and its pieces.
+			foreach (var (level, goal, count) in new[] { (8, "the enemy Cyrcloid", 1), (11, "Kill 5 worms", 5), (14, "4 power plates", 4),
+				(16, "Kill 4 enemies", 4), (17, "Collect 5 bloody diamonds", 5), (20, "the carbon heart", 1), (21, "4 components", 4) })
 			{
-				Assert.Equal("LVL_14", play.Do("scene"));
-				Assert.Equal("", PlayerPrefs.GetString("Tester_PlanetsDone"));
-				Play.Place("Tester", x == 5 ? 10 : x, 1);
+				Application.LoadLevel("LVL_" + level);
 				play.Do("wait 0.1");
+				Assert.Contains(goal, Texts.Goal(level - 1));
+				TaskPiece[] pieces = GameObject.all.Select(g => g.GetComponent<TaskPiece>()).Where(p => p != null).ToArray();
+				Assert.Equal(count, pieces.Length);
+				foreach (TaskPiece piece in pieces)
+				{
+					Assert.DoesNotContain("Planet " + level, PlayerPrefs.GetString("Tester_PlanetsDone"));
+					// An enemy is stomped from above; a collected piece is walked into.
+					bool enemy = piece.name == "Worm" || piece.name == "EvilCyrcloid";
+					Play.Place("Tester", piece.transform.position.x, enemy ? 3 : 1);
+					play.Do(enemy ? "wait 0.5" : "wait 0.1");
+				}
+				Assert.EndsWith(",Planet " + level, PlayerPrefs.GetString("Tester_PlanetsDone"));
+				if (level == 20) Assert.StartsWith("label: 20\nlabel: 4", Play.Screen);
+				play.Do("wait 3.1");
 			}
-			Assert.Equal(",Planet 14", PlayerPrefs.GetString("Tester_PlanetsDone"));
-		}
-		using (Play play = new Play())
-		{
-			// Level 20: find the heart, which also gives a life.
-			play.ToLevel(20);
-			Play.Place("Tester", 12, 1);
-			play.Do("wait 0.1");
-			Assert.StartsWith("label: 20\nlabel: 4", Play.Screen);
-			Assert.Equal(",Planet 20", PlayerPrefs.GetString("Tester_PlanetsDone"));
+			Assert.Equal("Ending", play.Do("scene"));
 		}
 	}
 
@@ -164,13 +169,18 @@ public class LevelTests
 	{
 		using (Play play = new Play())
 		{
-			play.ToLevel(11);
+			play.ToLevel(2);
 			float start = Play.At("Worm").x;
 			play.Do("wait 1");
 			Assert.Equal(start + 1, Play.At("Worm").x, 1);
 			// It turns 1.5 units from where it began, at 21.5.
 			play.Do("wait 2");
 			Assert.Equal(21.5f - (3 - (21.5f - start)), Play.At("Worm").x, 1);
+			// Walking into a standing player does not kill it.
+			Play.Place("Tester", 18.5f, 1);
+			play.Do("wait 1.5");
+			Assert.False(Play.Get<EnemyScript>("DeadZone").dead);
+			Assert.Equal(0, Stats.Score);
 			Play.Place("Tester", Play.At("Worm").x, 3);
 			play.Do("wait 0.5");
 			Assert.Equal(20, Stats.Score);
@@ -192,6 +202,9 @@ public class LevelTests
 			play.Do("wait 1.1");
 			Assert.Equal(Color.red, Play.Get<Renderer>("Gun").material.color);
 			Assert.True(Stats.dead);
+			// One shot, one life.
+			play.Do("wait 3");
+			Assert.StartsWith("label: 2\nlabel: 2", Play.Screen);
 		}
 	}
 
@@ -271,8 +284,13 @@ public class LevelTests
 			Play.Place("Tester", 37, 1);
 			play.Do("wait 0.1");
 			Assert.Contains("box: 0%", Play.Screen);
+			// The energy station charges it while the player stands there.
+			Play.Place("Tester", 38, 1);
+			play.Do("wait 2");
+			Assert.Contains("box: 20%", Play.Screen);
 			Play.Place("Tester", 39, 1);
-			play.Do("wait 0.1");
+			play.Do("wait 1");
+			Assert.Contains("box: 18%", Play.Screen);
 			Assert.Equal(1, PlayerPrefs.GetInt("Tester_unlockedLaser"));
 		}
 	}
@@ -309,19 +327,35 @@ public class LevelTests
 		{
 			play.ToLevel(2);
 			Play.Place("Tester", 57, 1);
-			int bullets = GameObject.all.Count(g => g.name == "Bullet(Clone)");
-			float top = 0;
+			HashSet<GameObject> shots = new HashSet<GameObject>();
+			float top = 0, lowest = 9;
 			for (int i = 0; i < 100; i++)
 			{
 				play.Do("wait 0.02");
 				top = System.Math.Max(top, Play.At("TurretBarell").y);
+				foreach (GameObject shot in GameObject.all.Where(g => g.name == "Bullet(Clone)"))
+				{
+					shots.Add(shot);
+					lowest = System.Math.Min(lowest, shot.transform.position.y);
+				}
 			}
-			// A shot a second, each kicking the barrel up.
-			Assert.Equal(bullets + 2, GameObject.all.Count(g => g.name == "Bullet(Clone)"));
+			// A shot a second (at 0, 1 and 2 s), each kicking the barrel up; a shot drops onto the path and is gone.
+			Assert.Equal(3, shots.Count);
 			Assert.True(top > 4.1f);
-			Play.Place("Tester", 54, 1);
+			Assert.InRange(lowest, 0, 0.3f);
+			Assert.True(shots.First() == null);
+			// A shot that meets the player is a fire death.
+			Play.Place("Tester", 56.2f, 1);
+			play.Do("wait 1");
+			Assert.True(Stats.dead);
 			play.Do("wait 3");
-			Assert.Equal(bullets + 2, GameObject.all.Count(g => g.name == "Bullet(Clone)"));
+			// The button first: the turret is silent.
+			Play.Place("Tester", 54, 1);
+			play.Do("wait 1.5");
+			Play.Place("Tester", 56.2f, 1);
+			play.Do("wait 3");
+			Assert.False(Stats.dead);
+			Assert.DoesNotContain(GameObject.all, g => g.name == "Bullet(Clone)");
 			Assert.Equal(0.01f, Play.Obj("TurretButton").transform.localScale.y, 3);
 			Play.Obj("TurretBarell").transform.position = new Vector3(57, 9, 0);
 			Play.Place("Tester", 80, 1);
@@ -366,6 +400,11 @@ public class LevelTests
 			play.Do("press Pause", "wait 1");
 			Assert.Equal(turned.eulerAngles.z, Play.Obj("KillingCircle").transform.rotation.eulerAngles.z, 0);
 			play.Do("press Pause");
+			// A default jump, well timed, clears the circle; touching it kills.
+			Play.Place("Tester", 69.8f, 1);
+			play.Do("wait 0.1", "press Jump", "hold RightArrow 1.2");
+			Assert.True(Play.At("Tester").x > 74);
+			Assert.False(Stats.dead);
 			Play.Place("Tester", 72, 1);
 			play.Do("wait 0.1");
 			Assert.True(Stats.dead);

@@ -26,20 +26,23 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void TheTutorialsPauseMenuIsTheOlderOne()
+	public void TheTutorialsPauseMenuHasNoLevelSelectAndOpensOnceAfterADeath()
 	{
 		using (Play play = new Play())
 		{
 			play.Do("click Level tutorial", "press Pause");
-			Assert.Contains("window: Paused\nbutton: PREVIOUS TRACK\nbutton: NEXT TRACK\nbutton: Return To Main Menu", Play.Screen);
+			Assert.Contains("window: Paused\nbutton: PREVIOUS TRACK\nbutton: NEXT TRACK\nbutton: Return To Main Menu\nbutton: Suicide\nbutton: Return To Game", Play.Screen);
 			Vector3 worm = Play.At("Worm");
 			play.Do("click NEXT TRACK", "wait 1");
 			Assert.Equal("Track 2", Play.Get<AudioSource>("JukeBox").clip.name);
 			Assert.Equal(worm, Play.At("Worm"));
-			play.Do("click Return To Game", "wait 1");
-			Assert.NotEqual(worm, Play.At("Worm"));
-			play.Do("press Pause", "click Return To Level Select");
-			Assert.Equal("LevelSelect", play.Do("scene"));
+			// After a death and respawn, the pause key opens the one pause menu.
+			play.Do("click Suicide", "wait 3.2", "press Pause");
+			Assert.True(GameManagerOptions.paused);
+			Assert.Contains("window: Paused", Play.Screen);
+			play.Do("click Return To Main Menu");
+			Assert.Equal("Menu", play.Do("scene"));
+			Assert.False(GameManagerOptions.paused);
 		}
 	}
 

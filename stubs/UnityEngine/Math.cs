@@ -155,6 +155,11 @@ namespace UnityEngine
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
 	}
 
+	public struct Bounds
+	{
+		public Vector3 min;
+	}
+
 	public struct RaycastHit
 	{
 		public Collider collider;

@@ -27,6 +27,8 @@ namespace UnityEngine
 			min = c - e; max = c + e;
 		}
 
+		public Bounds bounds { get { Vector3 min, max; Box(out min, out max); return new Bounds { min = min }; } }
+
 		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
 		internal bool Sends { get { return this is CharacterController || GetComponent<Rigidbody>() != null; } }
 	}
@@ -113,7 +115,8 @@ namespace UnityEngine
 			{
 				if (b.useGravity) b.velocity += gravity * Time.fixedDeltaTime;
 				Collider c = b.GetComponent<Collider>();
-				if (c == null) { b.transform.position += b.velocity * Time.fixedDeltaTime; continue; }
+				// A trigger does not stop at solid boxes.
+				if (c == null || c.isTrigger) { b.transform.position += b.velocity * Time.fixedDeltaTime; continue; }
 				Vector3 cut = Sweep(c, b.velocity * Time.fixedDeltaTime);
 				b.velocity = new Vector3(cut.x != 0 ? 0 : b.velocity.x, cut.y != 0 ? 0 : b.velocity.y, cut.z != 0 ? 0 : b.velocity.z);
 			}
