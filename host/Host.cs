@@ -93,7 +93,7 @@ public class Host
 		Transform t = g.transform;
 		List<string> lines = new List<string> { g.name + " tag " + g.tag + (g.activeInHierarchy ? " active" : " inactive") +
 			" position " + t.position + " rotation " + t.rotation + " scale " + t.localScale };
-		Camera cam = GameObject.all.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+		Camera cam = Camera.Shown;
 		if (cam != null) lines.Add("  screen " + cam.WorldToScreenPoint(t.position));
 		foreach (Component c in g.components.Skip(1))
 		{

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: audio, animation, renderer, light, camera and text components and
 // their assets. They keep their state (clip, volume, colour, text) and draw or sound nothing.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -66,6 +67,9 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5;
+
+		// The scene's camera: the first one that is switched on.
+		internal static Camera Shown { get { return GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); } }
 
 		public Ray ScreenPointToRay(Vector3 p)
 		{

@@ -69,9 +69,10 @@ namespace UnityEngine
 		// A text drawn again in the frame is shown, and clicked, with its count: "-", "- #2", "- #3".
 		internal static bool Press(string kind, string text)
 		{
+			string flat = Flat(text);
 			int count;
-			texts[Flat(text)] = count = texts.TryGetValue(Flat(text), out count) ? count + 1 : 1;
-			string shown = Flat(text) + (count > 1 ? " #" + count : "");
+			texts[flat] = count = texts.TryGetValue(flat, out count) ? count + 1 : 1;
+			string shown = flat + (count > 1 ? " #" + count : "");
 			if (kind != null) lines.Add(kind + ": " + shown);
 			if (click == null || shown != click) return false;
 			click = null;

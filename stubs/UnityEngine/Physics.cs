@@ -183,7 +183,7 @@ namespace UnityEngine
 		internal static Collider hovered;
 		internal static void Hover()
 		{
-			Camera cam = GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+			Camera cam = Camera.Shown;
 			RaycastHit hit;
 			Collider under = cam != null && Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, float.PositiveInfinity) ? hit.collider : null;
 			if (under == hovered) return;
