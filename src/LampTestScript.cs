@@ -71,11 +71,15 @@ public class LampTestScript : MonoBehaviour {
 		GUILayout.Space(15);
 		GUILayout.BeginHorizontal();
 		if (GUILayout.Button("PREVIOUS TRACK", GUILayout.Height(buttonHeight),GUILayout.Width(RectWidth/2-10))) {
-			// music is null when no JukeBox exists, so these buttons throw then.
-			music.SwitchTrack(false);
+			// music is null when no JukeBox exists, and these buttons then do nothing.
+			if(music){
+				music.SwitchTrack(false);
+			}
 		}
 		if (GUILayout.Button("NEXT TRACK", GUILayout.Height(buttonHeight),GUILayout.Width(RectWidth/2-10))) {
-			music.SwitchTrack(true);
+			if(music){
+				music.SwitchTrack(true);
+			}
 		}
 		GUILayout.EndHorizontal();
 		
@@ -85,14 +89,16 @@ public class LampTestScript : MonoBehaviour {
 			// Leaving removes this level's score, then destroys the player object so it is not
 			// carried into the next scene.
 			ss.Score -= ss.GetCurrentLevelScore();
+			// Unpauses before leaving so the static paused flag is false in the next scene.
+			Pause();
 			Destroy (transform.parent.gameObject);
-			// Paused stays true here because Pause() is not called.
 			Application.LoadLevel("Menu");
 		}
 		
 		GUILayout.Space(15);
 		if (GUILayout.Button(Texts.Menu(12), GUILayout.Height(buttonHeight))) {
 			ss.Score -= ss.GetCurrentLevelScore();
+			Pause();
 			Destroy (transform.parent.gameObject);
 			Application.LoadLevel("LevelSelect");
 		}

@@ -216,12 +216,13 @@ public class MainMenuScript : MonoBehaviour
 		
 		GUI.skin = selectionMenuSkin;
 		
-		// Volume is read from PlayerPrefs only on the first options draw; later draws keep the
-		// slider's value.
+		// Volume and language are read only on the first options draw; later draws keep the
+		// slider's value and the grid's choice.
 		if(justStarted)
 		{
 			// No default here, so with no saved "Volume" key the slider starts at 0.
 			volume = PlayerPrefs.GetFloat("Volume");
+			opt_langSelection = GameOptions.language == "EN" ? 1 : 0;
 			
 			justStarted = false;
 		}
@@ -632,9 +633,12 @@ public class MainMenuScript : MonoBehaviour
 		
 		PlayerPrefs.DeleteKey(name + "_PlanetsDone");
 		
-		// Clears the current profile so Awake falls back only when the key is missing; an empty
-		// string remains a value.
-		PlayerPrefs.SetString("CurrentPlayer", string.Empty);
+		// Clears the current profile when it is the one removed; Awake falls back only when the
+		// key is missing, so an empty string remains a value.
+		if(PlayerPrefs.GetString("CurrentPlayer") == name)
+		{
+			PlayerPrefs.SetString("CurrentPlayer", string.Empty);
+		}
 	}
 	
 	//SaveNameToPlayerPrefs

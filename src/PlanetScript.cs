@@ -109,10 +109,14 @@ public class PlanetScript : MonoBehaviour
 		
 				message = "OK";
 				
-				// If SetNewPlanet refuses, lockMoving stays set and no further moves are accepted.
+				// If SetNewPlanet refuses, there is no flight, so the lock is released at once.
 				if(info.SetNewPlanet(planetName))
 				{
 					StartCoroutine(JustFlightThere());
+				}
+				else
+				{
+					info.lockMoving = false;
 				}
 			}
 			else

@@ -106,11 +106,16 @@ public class PlayerCameraScript: MonoBehaviour {
     GUILayout.BeginHorizontal();
     if(GUILayout.Button("PREVIOUS TRACK", GUILayout.Height(buttonHeight))) {
       audio.Play();
-      music.SwitchTrack(false);
+      // Music is null when the scene has no JukeBox, and the button then only clicks.
+      if(music) {
+        music.SwitchTrack(false);
+      }
     }
     if(GUILayout.Button("NEXT TRACK", GUILayout.Height(buttonHeight))) {
       audio.Play();
-      music.SwitchTrack(true);
+      if(music) {
+        music.SwitchTrack(true);
+      }
     }
     GUILayout.EndHorizontal();
     GUILayout.Space(gap);

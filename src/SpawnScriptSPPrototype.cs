@@ -47,7 +47,8 @@ public class SpawnScriptSPPrototype : MonoBehaviour
         GameObject[] allPlayers = GameObject.FindGameObjectsWithTag("Player");
 
         // A new level scene may bring its own player next to the one kept by DontDestroyOnLoad.
-        // The one with the higher score survives, and on a tie the second one survives.
+        // The one with the higher score survives, and on a tie the second one survives; the
+        // survivor is the one that Respawn places.
         if (allPlayers.Length > 1)
         {
             int score1 = allPlayers[0].GetComponent<StatsScript>().Score;
@@ -55,10 +56,12 @@ public class SpawnScriptSPPrototype : MonoBehaviour
             if (score1 > score2)
             {
                 Destroy(allPlayers[1]);
+                PlayerRef = allPlayers[0];
             }
             else
             {
                 Destroy(allPlayers[0]);
+                PlayerRef = allPlayers[1];
             }
         }
     }

@@ -26,6 +26,15 @@ public class LevelTests
 			play.Do("wait 0.1");
 			Assert.Single(GameObject.FindGameObjectsWithTag("Player"));
 			Assert.Same(kept, GameObject.FindGameObjectWithTag("Player"));
+			// On a tie the new scene's player stays, and it is the one that respawns.
+			Stats.Score = 0;
+			Application.LoadLevel("LVL_2");
+			play.Do("wait 0.1");
+			Play.Place("Tester", 30, 1);
+			Stats.Died();
+			play.Do("wait 3");
+			Assert.Equal(Play.At("SpawnPoint").x, Play.At("Tester").x);
+			Assert.True(Player.GetComponent<BoxCollider>().enabled);
 		}
 	}
 

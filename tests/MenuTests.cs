@@ -52,10 +52,12 @@ public class MenuTests
 			Assert.False(PlayerPrefs.HasKey("Al_Score"));
 			Assert.False(PlayerPrefs.HasKey("Al_Oria_tankCollected"));
 			Assert.True(PlayerPrefs.HasKey("Alice_Score"));
-			// A later "-" removes its own profile.
+			Assert.Equal("Bob", PlayerPrefs.GetString("CurrentPlayer"));
+			// A later "-" removes its own profile, and the current one is cleared with it.
 			play.Do("click - #2");
 			Assert.Contains("button: Alice\nbutton: -\nbutton: Back", Play.Screen);
 			Assert.False(PlayerPrefs.HasKey("Bob_Score"));
+			Assert.Equal("", PlayerPrefs.GetString("CurrentPlayer"));
 		}
 	}
 
@@ -77,9 +79,11 @@ public class MenuTests
 			Assert.True(GameOptions.lower);
 			play.Do("click Nastavení", "click EN", "click Zpět");
 			Assert.Contains("button: Start Game", Play.Screen);
-			// At the next start the music plays at the saved volume.
+			// At the next start the music plays at the saved volume, and the grid shows the saved language.
 			play.Restart();
 			Assert.Equal(0.4f, Play.Get<AudioSource>("JukeBox").volume);
+			play.Do("click Options", "click Back");
+			Assert.Equal("EN", PlayerPrefs.GetString("Language"));
 		}
 	}
 
