@@ -88,16 +88,16 @@ public class PlayerCameraScript: MonoBehaviour {
     transform.parent.FindChild("Constraint").gameObject.GetComponent<DiscControlScript>().StopOrStartBatteryConsuming(GameManagerOptions.paused);
     transform.parent.GetComponent<PlayerControl>().enabled = !GameManagerOptions.paused;
     var enemies = GameObject.Find("Enemies");
-    EnemyMovingScript[] l = enemies.transform.GetComponentsInChildren<EnemyMovingScript>();
-    EvilCyrcloidMovingScript[] k = enemies.transform.GetComponentsInChildren<EvilCyrcloidMovingScript>();
+    EnemyMovingScript[] enemyMovingScripts = enemies.transform.GetComponentsInChildren<EnemyMovingScript>();
+    EvilCyrcloidMovingScript[] cyrcloidMovingScripts = enemies.transform.GetComponentsInChildren<EvilCyrcloidMovingScript>();
     foreach(var v in movings) {
       // Every Moving-tagged object needs MovingPauserScript.
       v.GetComponent<MovingPauserScript>().Pause(GameManagerOptions.paused);
     }
-    foreach(var e in l) {
+    foreach(var e in enemyMovingScripts) {
       e.StopMeOrStartMe(GameManagerOptions.paused);
     }
-    foreach(var e in k) {
+    foreach(var e in cyrcloidMovingScripts) {
       e.StopMeOrStartMe(GameManagerOptions.paused);
     }
     }

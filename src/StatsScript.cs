@@ -15,7 +15,7 @@ public class StatsScript : MonoBehaviour
     public GUISkin percentSkin;
 
     public bool dead;
-    private bool inuverable = false;
+    private bool invulnerable = false;
 
     private LevelInfoContainerScript lvlInfo;
     
@@ -161,14 +161,14 @@ public class StatsScript : MonoBehaviour
 
     public void Died()
     {
-        // The shield is used up on the first death after unlocking. Its coroutine sets inuverable
+        // The shield is used up on the first death after unlocking. Its coroutine sets invulnerable
         // before yielding, so this same death is already blocked.
         if (PlayerPrefs.HasKey(playerName + "_unlockedShield"))
         {
-            StartCoroutine(Inuverable());
+            StartCoroutine(Invulnerable());
         }
 
-        if (inuverable)
+        if (invulnerable)
         {
             return;
         }
@@ -192,15 +192,15 @@ public class StatsScript : MonoBehaviour
         StartCoroutine(PlayerDied());
     }
 
-    private IEnumerator Inuverable()
+    private IEnumerator Invulnerable()
     {
         PlayerPrefs.DeleteKey(playerName + "_unlockedShield");
-        inuverable = true;
+        invulnerable = true;
         defColor = top.renderer.material.color;
         top.renderer.material.color = Color.red;
         yield return new WaitForSeconds(1.5f);
         top.renderer.material.color = defColor;
-        inuverable = false;
+        invulnerable = false;
     }
 
     private IEnumerator PlayerDied()

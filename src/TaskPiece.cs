@@ -9,7 +9,7 @@ public class TaskPiece : MonoBehaviour
     private EnemyScript deadScript;
     private CoinScriptSP coinScript;
     private ShipCollectedScript shipScript;
-    private HeartScript hearthScript;
+    private HeartScript heartScript;
     public TaskManagerScript taskManager;
     
     private TaskType taskType;
@@ -34,7 +34,7 @@ public class TaskPiece : MonoBehaviour
         }
         if (taskType == TaskType.Find)
         {
-            hearthScript = GetComponent<HeartScript>();
+            heartScript = GetComponent<HeartScript>();
         }
 	}
 	
@@ -61,7 +61,7 @@ public class TaskPiece : MonoBehaviour
         }
         if (taskType == TaskType.Find)
         {
-            if (hearthScript.found)
+            if (heartScript.found)
             {
                 taskManager.Found();
             }
