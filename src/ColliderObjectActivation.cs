@@ -28,7 +28,7 @@ public class ColliderObjectActivation : MonoBehaviour {
 		else {
 			if(enabled){
 				objectToActivate.SetActive(false);
-				enabled=false;;
+				enabled=false;
 			}
 			// Starts a new wait on every out-of-range frame; tryIt blocks re-entry until it ends.
 			StartCoroutine(WaitForNextTry(dist));

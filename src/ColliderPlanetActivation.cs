@@ -63,7 +63,7 @@ public class ColliderPlanetActivation : MonoBehaviour {
 		else {
 			if(enabled){
 				planetToActivate.SetActive(false);
-				enabled=false;;
+				enabled=false;
 			}
 			StartCoroutine(WaitForNextTry(dist));
 		}

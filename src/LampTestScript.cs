@@ -50,7 +50,6 @@ public class LampTestScript : MonoBehaviour {
 	void Pause (){
 		// Toggling, so the same call pauses and resumes.
 		GameManagerOptions.paused = !GameManagerOptions.paused;
-		GameObject[] go = GameObject.FindGameObjectsWithTag("Enemy");
 		// Requires a Constraint child with DiscControlScript and an Enemies object in the scene;
 		// either missing throws.
 		GameObject discg = transform.parent.FindChild("Constraint").gameObject;

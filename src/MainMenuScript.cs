@@ -130,7 +130,7 @@ public class MainMenuScript : MonoBehaviour
 		mainMenuSkin.toggle.fixedWidth = _fontSize * 2;
 		mainMenuSkin.toggle.fixedHeight = _fontSize * 2;
 		
-		selectionMenuSkin.button.fontSize = Screen.width / 51;
+		selectionMenuSkin.button.fontSize = _fontSize;
 		
 		changlePlayerSkin.button.fontSize = Screen.width / 100;
 	
@@ -528,9 +528,7 @@ public class MainMenuScript : MonoBehaviour
 		GUILayout.Label(Texts.Menu(9));
 		
 		// Reread from PlayerPrefs on every GUI pass, so removals show on the next repaint.
-		string[] names = new string[0];
-		
-		names = GetRegisteredPlayers();
+		string[] names = GetRegisteredPlayers();
 		
 		scrollPosition = GUILayout.BeginScrollView(scrollPosition, GUILayout.Width(RectWidth), GUILayout.Height(200));
 		

@@ -82,7 +82,6 @@ public class PlayerCameraScript: MonoBehaviour {
     if(!GameManagerOptions.paused) {
       transform.parent.GetComponent<PlayerPhysicalMoving>().SetHeight(currHeight);
     }
-    var List = GameObject.FindGameObjectsWithTag("Enemy");
     var movings = GameObject.FindGameObjectsWithTag("Moving");
     // Requires a Constraint child with DiscControlScript and a scene object named Enemies.
     transform.parent.FindChild("Constraint").gameObject.GetComponent<DiscControlScript>().StopOrStartBatteryConsuming(GameManagerOptions.paused);

@@ -90,7 +90,7 @@ public class StatsScript : MonoBehaviour
     {
         // Needs SetNewLevelInfoContainer to have run first, because lvlInfo is read on every GUI
         // pass.
-        LevelPercentage = (int)((float)scoredInThisLevel / (float)lvlInfo.maxLvlScore * 100);
+        LevelPercentage = (int)((float)scoredInThisLevel / lvlInfo.maxLvlScore * 100);
         GUILayout.BeginHorizontal();
         GUILayout.Space(offset);
         GUI.skin = percentSkin;
